@@ -1,0 +1,11 @@
+using System;
+
+using UnityEngine;
+
+namespace TellaDor.Services
+{
+    public class ServiceReadyEvent : EventArgs
+    {
+
+    }
+}
