@@ -1,0 +1,12 @@
+namespace TellaDor.AppModel
+{
+    public interface IStudent
+    {
+        void Reset();
+    }
+
+    public interface IInstructor
+    {
+        void Reset();
+    }
+}

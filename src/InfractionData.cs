@@ -1,0 +1,6 @@
+namespace TellaDor.Services.Infraction
+{
+    public class InfractionData
+    {
+    }
+}

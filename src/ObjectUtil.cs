@@ -1,0 +1,10 @@
+namespace TellaDor.Utils
+{
+    public static class ObjectUtil
+    {
+        public static bool IsNotNull(object value)
+        {
+            return value != null;
+        }
+    }
+}

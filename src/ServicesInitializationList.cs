@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+
+namespace TellaDor.Services
+{
+    public static class ServicesInitializationList
+    {
+        public static readonly List<Type> SceneInitializationOrder = new List<Type>
+        {
+            typeof(TestSceneService)
+        };
+    }
+}

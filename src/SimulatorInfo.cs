@@ -1,0 +1,6 @@
+namespace TellaDor.Platform.ApiModel.Get
+{
+    public class SimulatorInfo
+    {
+    }
+}
