@@ -14,17 +14,19 @@ namespace TellaDor.Services
 
         public int AddInstance(IService service)
         {
-            return 1;
+            return InstanceCounter[service.GetType()] = GetInstanceCounter(service) + 1;
         }
 
         public bool HasBeenInstancedPreviously(IService service)
         {
-            return false;
+            return GetInstanceCounter(service) > 1;
         }
 
         public int GetInstanceCounter(IService service)
         {
-            return 0;
+            int count;
+            InstanceCounter.TryGetValue(service.GetType(), out count);
+            return count;
         }
         
         public void Dispose()

@@ -38,4 +38,18 @@ public class TestServicesTests
         var service = new TestSceneService(_serviceHelper, _errorHandler);
         Assert.Equal("Error 999999 (level 1): test init error", ErrorLog(() => service.InitializeInScene(null)));
     }
+
+    [Fact]
+    public void ServiceHelperCountsInstancesPerType()
+    {
+        var firstScene = new TestSceneService(_serviceHelper, _errorHandler);
+        var secondScene = new TestSceneService(_serviceHelper, _errorHandler);
+        var global = new TestGlobalService(_serviceHelper, _errorHandler);
+
+        Assert.Equal(2, _serviceHelper.GetInstanceCounter(firstScene));
+        Assert.True(_serviceHelper.HasBeenInstancedPreviously(secondScene));
+        Assert.Equal(1, _serviceHelper.GetInstanceCounter(global));
+        Assert.False(_serviceHelper.HasBeenInstancedPreviously(global));
+        Assert.Equal(3, _serviceHelper.AddInstance(secondScene));
+    }
 }
