@@ -31,8 +31,8 @@ namespace TellaDor.Services
             get { return _CurrentExerciseParameteres ?? (_CurrentExerciseParameteres = new Dictionary<string, string>()); }
             private set
             {
-                _CurrentExerciseParameteres = value;
-                _ModifiedExerciseParameteres = _CurrentExerciseParameteres;
+                _CurrentExerciseParameteres = new Dictionary<string, string>(value);
+                _ModifiedExerciseParameteres = new Dictionary<string, string>(value);
             }
         }
 
@@ -171,7 +171,7 @@ namespace TellaDor.Services
                     }
                     else if (its.Value != null)
                     {
-                        _outputService.WriteValue(its.Key, ((float)its.Value));
+                        _outputService.WriteValue(its.Key, Convert.ToSingle(its.Value));
                     }
                 }
             }

@@ -53,6 +53,13 @@ public class ContextServiceTests
         Assert.Equal(1, validated);
         Assert.Equal("50", _context.OriginalExerciseParameteres["speed"]);
         Assert.Equal("50", _context.ModifiedExerciseParameteres["speed"]);
+
+        var given = new Dictionary<string, string> { { "speed", "50" } };
+        _context.ValidateParameters(given);
+        _context.ModifiedExerciseParameteres["speed"] = "30";
+        Assert.Equal("50", _context.OriginalExerciseParameteres["speed"]);
+        _context.Clear();
+        Assert.Equal("50", given["speed"]);
     }
 
     [Fact]
@@ -72,9 +79,10 @@ public class ContextServiceTests
         _context.SetVariableValue("night", true, new BabelSignal("Night"));
         _context.SetVariableValue("fog", false, new BabelSignal("Fog"));
         _context.SetVariableValue("traffic", 3f, new BabelSignal("Traffic"));
+        _context.SetVariableValue("lanes", 2, new BabelSignal("Lanes"));
         _context.SetVariableValue("unbound", 4f);
         _context.LoadingSimulation();
-        Assert.Equal(new[] { "Weather=text:rain", "Night=1", "Fog=0", "Traffic=3" }, _output.Writes);
+        Assert.Equal(new[] { "Weather=text:rain", "Night=1", "Fog=0", "Traffic=3", "Lanes=2" }, _output.Writes);
     }
 
     [Fact]
