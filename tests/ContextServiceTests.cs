@@ -48,14 +48,12 @@ public class ContextServiceTests
         Assert.False(_context.ExerciseParametersAreValid());
         Assert.Equal(0, validated);
 
-        _context.ValidateParameters(new Dictionary<string, string> { { "speed", "50" } });
+        var given = new Dictionary<string, string> { { "speed", "50" } };
+        _context.ValidateParameters(given);
         Assert.True(_context.ExerciseParametersAreValid());
         Assert.Equal(1, validated);
         Assert.Equal("50", _context.OriginalExerciseParameteres["speed"]);
         Assert.Equal("50", _context.ModifiedExerciseParameteres["speed"]);
-
-        var given = new Dictionary<string, string> { { "speed", "50" } };
-        _context.ValidateParameters(given);
         _context.ModifiedExerciseParameteres["speed"] = "30";
         Assert.Equal("50", _context.OriginalExerciseParameteres["speed"]);
         _context.Clear();
