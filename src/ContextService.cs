@@ -25,13 +25,13 @@ namespace TellaDor.Services
         public event ServiceInitializationFailed OnServiceFailed;
         public event Action OnExerciseParametersValidated;
 
-        private Dictionary<string, string> _CurrentExerciseParameteres = null;
+        private Dictionary<string, string> _OriginalExerciseParameteres = null;
         public Dictionary<string, string> OriginalExerciseParameteres
         {
-            get { return _CurrentExerciseParameteres ?? (_CurrentExerciseParameteres = new Dictionary<string, string>()); }
+            get { return _OriginalExerciseParameteres ?? (_OriginalExerciseParameteres = new Dictionary<string, string>()); }
             private set
             {
-                _CurrentExerciseParameteres = new Dictionary<string, string>(value);
+                _OriginalExerciseParameteres = new Dictionary<string, string>(value);
                 _ModifiedExerciseParameteres = new Dictionary<string, string>(value);
             }
         }
@@ -124,7 +124,7 @@ namespace TellaDor.Services
             _variables.Clear();
             _variablesToBabel.Clear();
 
-            _CurrentExerciseParameteres?.Clear();
+            _OriginalExerciseParameteres?.Clear();
             _CurrentExerciseStatistics?.Clear();
             _ModifiedExerciseParameteres?.Clear();
             parametersValidated = false;
@@ -157,21 +157,21 @@ namespace TellaDor.Services
 
         public void LoadingSimulation()
         {
-            foreach (var its in _variablesToBabel)
+            foreach (var variable in _variablesToBabel)
             {
-                if (its.Value != null)
+                if (variable.Value != null)
                 {
-                    if (its.Value is string)
+                    if (variable.Value is string)
                     {
-                        _outputService.WriteValue(its.Key, its.Value.ToString());
+                        _outputService.WriteValue(variable.Key, variable.Value.ToString());
                     }
-                    else if (its.Value is bool)
+                    else if (variable.Value is bool)
                     {
-                        _outputService.WriteValue(its.Key, ((bool)its.Value) ? 1f : 0f);
+                        _outputService.WriteValue(variable.Key, ((bool)variable.Value) ? 1f : 0f);
                     }
-                    else if (its.Value != null)
+                    else if (variable.Value != null)
                     {
-                        _outputService.WriteValue(its.Key, Convert.ToSingle(its.Value));
+                        _outputService.WriteValue(variable.Key, Convert.ToSingle(variable.Value));
                     }
                 }
             }
