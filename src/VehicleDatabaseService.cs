@@ -45,11 +45,11 @@ namespace TellaDor.Services
             UserVehicles = new List<UserVehicleHelper>();
 
             //Get user vehicles by keys
-            IEnumerable<UserVehicle> userVehiclesHelper =
+            IEnumerable<UserVehicle> menuUserVehicles =
                  FilterUserVehicleByKeys(VehicleDatabaseHelper.GetAllMenuKeys(), dataModelManager.userData.userVehicles);
 
             //Create all helpers
-            foreach (var userVehicle in userVehiclesHelper)
+            foreach (var userVehicle in menuUserVehicles)
             {
                 UserVehicleHelper helper = new UserVehicleHelper();
                 helper.Init(dataModelManager.userData, userVehicle.id);
@@ -59,7 +59,7 @@ namespace TellaDor.Services
 
         private IEnumerable<UserVehicle> FilterUserVehicleByKeys(IEnumerable<string> menuKeys, IEnumerable<UserVehicle> userVehicles)
         {
-            return userVehicles.Where(us => menuKeys.Contains(us.key));
+            return userVehicles.Where(userVehicle => menuKeys.Contains(userVehicle.key));
         }
 
         public UserVehicleHelper GetByMenuKey(string menuKey)
