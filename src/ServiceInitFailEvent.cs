@@ -12,9 +12,9 @@ namespace TellaDor.Services
             get { return m_Reason; }
         }
 
-        public ServiceInitFailEvent(string m_Reason)
+        public ServiceInitFailEvent(string reason)
         {
-            this.m_Reason = m_Reason;
+            m_Reason = reason;
         }
     }
 }
